@@ -1,0 +1,108 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace Telrino.OnTime.Stopwatch
+{
+	public partial class FrmSettings : Form
+	{
+		public FrmSettings()
+		{
+			InitializeComponent();
+			SetupTimeTrackingTab();
+			WriteTimeTrackingTab();
+		}
+
+		private void Close_Click(object sender, EventArgs e)
+		{
+			WriteTimeTrackingTab();
+			StopWatchSave.Instance.activeUserReference.TimerItems = FrmMain.Instance.GetTrackerItems();
+			if (StopWatchSave.Instance.settings.AllowConcurrentTimers == true && AllowConcurrentTimers.Checked == false)
+			{
+				int i = 0;
+				foreach (TimerItem t in StopWatchSave.Instance.activeUserReference.TimerItems)
+				{
+					if (t.IsRunning())
+					{
+						i++;
+						if (i > 1)
+						{
+							t.Stop();
+						}
+					}
+				}
+			}
+			StopWatchSave.Save();
+			// Refresh the open windows
+			if (FrmSearch.Instance != null)
+			{
+				FrmSearch.Instance.Reset();
+			}
+			if (FrmMain.Instance != null)
+			{
+				FrmMain.Instance.Reset();
+			}
+			this.Close();
+		}
+
+		private void SetupTimeTrackingTab()
+		{
+			List<TimeUnit> timeUnits = OnTimeTimerMethods.GetTimeUnits();
+			OnTimeHandler.units = timeUnits;
+			TrackTimein.Items.Clear();
+			foreach (TimeUnit t in timeUnits)
+			{
+				TrackTimein.Items.Add(t);
+				if (t.id == StopWatchSave.Instance.activeUserReference.TimeUnitTypeId)
+				{
+					TrackTimein.SelectedIndex = (TrackTimein.Items.Count - 1);
+				}
+			}
+			if (TrackTimein.SelectedIndex < 0)
+			{
+				TrackTimein.SelectedIndex = 0;
+			}
+
+			Rounding.Items.Clear();
+			Rounding.Items.Add("None");
+			Rounding.Items.Add("Nearest");
+			Rounding.Items.Add("Up");
+			Rounding.Items.Add("Down");
+
+			Rounding.SelectedIndex = (int)StopWatchSave.Instance.activeUserReference.Rounding;
+			RoundingInterval.Value = (decimal)StopWatchSave.Instance.activeUserReference.RoundingInterval;
+			AllowConcurrentTimers.Checked = StopWatchSave.Instance.settings.AllowConcurrentTimers;
+			ctWarning.Checked = StopWatchSave.Instance.settings.ShowConcurrentTimersWarning;
+		}
+
+		private void WriteTimeTrackingTab()
+		{
+			if (Rounding.SelectedIndex <= 0)
+			{
+				StopWatchSave.Instance.activeUserReference.Rounding = RoundingType.None;
+			}
+			else
+			{
+				StopWatchSave.Instance.activeUserReference.Rounding = (Telrino.OnTime.Stopwatch.RoundingType)Rounding.SelectedIndex;
+			}
+			StopWatchSave.Instance.activeUserReference.RoundingInterval = (double)RoundingInterval.Value;
+			StopWatchSave.Instance.activeUserReference.TimeUnitTypeId = ((TimeUnit)TrackTimein.SelectedItem).id;
+			StopWatchSave.Instance.settings.AllowConcurrentTimers = AllowConcurrentTimers.Checked;
+			StopWatchSave.Instance.settings.ShowConcurrentTimersWarning = ctWarning.Checked;
+		}
+
+		private void Rounding_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			if (Rounding.SelectedIndex == 0)
+			{
+				LblRoundingInterval.Enabled = false;
+				RoundingInterval.Enabled = false;
+			}
+			else if (Rounding.SelectedIndex > 0)
+			{
+				LblRoundingInterval.Enabled = true;
+				RoundingInterval.Enabled = true;
+			}
+		}
+	}
+}
