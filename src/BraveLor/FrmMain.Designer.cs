@@ -48,6 +48,7 @@ namespace Telrino.OnTime.Stopwatch
             this.contextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.tsmiStart = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiStop = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiStopAll = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiSubmit = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
             this.tsmiCancel = new System.Windows.Forms.ToolStripMenuItem();
@@ -59,6 +60,7 @@ namespace Telrino.OnTime.Stopwatch
             this.toolStripLeft = new AutoFocusingToolStrip();
             this.tsbStart = new System.Windows.Forms.ToolStripButton();
             this.tsbStop = new System.Windows.Forms.ToolStripButton();
+            this.tsbStopAll = new System.Windows.Forms.ToolStripButton();
             this.tsbSubmit = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
             this.tsbCancel = new System.Windows.Forms.ToolStripButton();
@@ -67,6 +69,7 @@ namespace Telrino.OnTime.Stopwatch
             this.tsbSearch = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator5 = new System.Windows.Forms.ToolStripSeparator();
             this.btnToggleDetailWindow = new System.Windows.Forms.ToolStripButton();
+            this.tsbDefault = new System.Windows.Forms.ToolStripButton();
             this.tsbSettings = new System.Windows.Forms.ToolStripButton();
             this.tsbHelp = new System.Windows.Forms.ToolStripButton();
             this.timer = new System.Windows.Forms.Timer(this.components);
@@ -245,12 +248,13 @@ namespace Telrino.OnTime.Stopwatch
             this.contextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tsmiStart,
             this.tsmiStop,
+            this.tsmiStopAll,
             this.tsmiSubmit,
             this.toolStripSeparator1,
             this.tsmiCancel,
             this.tsmiRemove});
             this.contextMenu.Name = "contextMenu";
-            this.contextMenu.Size = new System.Drawing.Size(118, 120);
+            this.contextMenu.Size = new System.Drawing.Size(118, 142);
             // 
             // tsmiStart
             // 
@@ -269,6 +273,15 @@ namespace Telrino.OnTime.Stopwatch
             this.tsmiStop.Text = "Stop";
             this.tsmiStop.ToolTipText = "Stops the timer(s) for the selected item(s).";
             this.tsmiStop.Click += new System.EventHandler(this.tsmiStop_Click);
+            // 
+            // tsmiStopAll
+            // 
+            this.tsmiStopAll.Image = ((System.Drawing.Image)(resources.GetObject("tsmiStopAll.Image")));
+            this.tsmiStopAll.Name = "tsmiStopAll";
+            this.tsmiStopAll.Size = new System.Drawing.Size(117, 22);
+            this.tsmiStopAll.Text = "Stop All";
+            this.tsmiStopAll.ToolTipText = "Stops the timers of all running items.";
+            this.tsmiStopAll.Click += new System.EventHandler(this.tsmiStopAll_Click);
             // 
             // tsmiSubmit
             // 
@@ -357,6 +370,7 @@ namespace Telrino.OnTime.Stopwatch
             this.toolStripLeft.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tsbStart,
             this.tsbStop,
+            this.tsbStopAll,
             this.tsbSubmit,
             this.toolStripSeparator2,
             this.tsbCancel,
@@ -365,12 +379,13 @@ namespace Telrino.OnTime.Stopwatch
             this.tsbSearch,
             this.toolStripSeparator5,
             this.btnToggleDetailWindow,
+            this.tsbDefault,
             this.tsbSettings,
             this.tsbHelp});
             this.toolStripLeft.Location = new System.Drawing.Point(3, 0);
             this.toolStripLeft.Name = "toolStripLeft";
             this.toolStripLeft.RenderMode = System.Windows.Forms.ToolStripRenderMode.Professional;
-            this.toolStripLeft.Size = new System.Drawing.Size(259, 25);
+            this.toolStripLeft.Size = new System.Drawing.Size(305, 25);
             this.toolStripLeft.TabIndex = 1;
             // 
             // tsbStart
@@ -392,6 +407,16 @@ namespace Telrino.OnTime.Stopwatch
             this.tsbStop.Size = new System.Drawing.Size(23, 22);
             this.tsbStop.Text = "Stops the timer(s) for the selected item(s).";
             this.tsbStop.Click += new System.EventHandler(this.tsbStop_Click);
+            // 
+            // tsbStopAll
+            // 
+            this.tsbStopAll.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.tsbStopAll.Image = ((System.Drawing.Image)(resources.GetObject("tsbStopAll.Image")));
+            this.tsbStopAll.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.tsbStopAll.Name = "tsbStopAll";
+            this.tsbStopAll.Size = new System.Drawing.Size(23, 22);
+            this.tsbStopAll.Text = "Stops the timers of all running items.";
+            this.tsbStopAll.Click += new System.EventHandler(this.tsbStopAll_Click);
             // 
             // tsbSubmit
             // 
@@ -457,6 +482,16 @@ namespace Telrino.OnTime.Stopwatch
             this.btnToggleDetailWindow.Size = new System.Drawing.Size(23, 22);
             this.btnToggleDetailWindow.ToolTipText = "Hides the timer properties window.";
             this.btnToggleDetailWindow.Click += new System.EventHandler(this.tsbToggleDetails_Click);
+            // 
+            // tsbDefault
+            // 
+            this.tsbDefault.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.tsbDefault.Image = ((System.Drawing.Image)(resources.GetObject("tsbDefault.Image")));
+            this.tsbDefault.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.tsbDefault.Name = "tsbDefault";
+            this.tsbDefault.Size = new System.Drawing.Size(23, 22);
+            this.tsbDefault.Text = "Restores the default window size and column widths.";
+            this.tsbDefault.Click += new System.EventHandler(this.tsbDefault_Click);
             // 
             // tsbSettings
             // 
@@ -528,6 +563,7 @@ namespace Telrino.OnTime.Stopwatch
         private System.Windows.Forms.ContextMenuStrip contextMenu;
         private System.Windows.Forms.ToolStripMenuItem tsmiStart;
         private System.Windows.Forms.ToolStripMenuItem tsmiStop;
+        private System.Windows.Forms.ToolStripMenuItem tsmiStopAll;
         private System.Windows.Forms.ToolStripMenuItem tsmiCancel;
         private System.Windows.Forms.ToolStripMenuItem tsmiRemove;
         private System.Windows.Forms.ToolStripMenuItem tsmiSubmit;
@@ -545,6 +581,7 @@ namespace Telrino.OnTime.Stopwatch
         private System.Windows.Forms.RichTextBox txtSelectionInfo;
         private System.Windows.Forms.ToolStripButton tsbStart;
         private System.Windows.Forms.ToolStripButton tsbStop;
+        private System.Windows.Forms.ToolStripButton tsbStopAll;
         private System.Windows.Forms.ToolStripButton tsbSubmit;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
         private System.Windows.Forms.ToolStripButton tsbCancel;
@@ -552,6 +589,7 @@ namespace Telrino.OnTime.Stopwatch
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator4;
         private System.Windows.Forms.ToolStripButton tsbSearch;
         private System.Windows.Forms.ToolStripButton btnToggleDetailWindow;
+        private System.Windows.Forms.ToolStripButton tsbDefault;
         private System.Windows.Forms.ColumnHeader PriorityColumn;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator5;
         private System.Windows.Forms.ToolStripStatusLabel tslSearching;

@@ -23,6 +23,14 @@ namespace Telrino.OnTime.Stopwatch
 		 */
 		List<DateTime> _times;
 		int _state;
+
+		public static class States
+		{
+			public const int New = 0;
+			public const int Started = 1;
+			public const int Stopped = 2;
+			public const int Posted = 0; // A submitted item is cleared back to New.
+		}
 		
 		[XmlElement()]
 		public int ItemID { get { return _itemId; } set { _itemId = value; } }

@@ -31,6 +31,7 @@ namespace Telrino.OnTime.Stopwatch
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FrmSearch));
             this.okButton = new System.Windows.Forms.Button();
             this.cancelButton = new System.Windows.Forms.Button();
+            this.helpButton = new System.Windows.Forms.Button();
             this.ItemListView = new System.Windows.Forms.ListView();
             this.CheckColumn = new System.Windows.Forms.ColumnHeader();
             this.IdColumn = new System.Windows.Forms.ColumnHeader();
@@ -81,6 +82,17 @@ namespace Telrino.OnTime.Stopwatch
             this.cancelButton.Text = "Cancel";
             this.cancelButton.UseVisualStyleBackColor = true;
             this.cancelButton.Click += new System.EventHandler(this.cancelButton_Click);
+            // 
+            // helpButton
+            // 
+            this.helpButton.Anchor = System.Windows.Forms.AnchorStyles.Right;
+            this.helpButton.Location = new System.Drawing.Point(450, 8);
+            this.helpButton.Name = "helpButton";
+            this.helpButton.Size = new System.Drawing.Size(75, 25);
+            this.helpButton.TabIndex = 11;
+            this.helpButton.Text = "Help";
+            this.helpButton.UseVisualStyleBackColor = true;
+            this.helpButton.Click += new System.EventHandler(this.helpButton_Click);
             // 
             // ItemListView
             // 
@@ -257,6 +269,7 @@ namespace Telrino.OnTime.Stopwatch
             // 
             this.panMainBottom.Controls.Add(this.pbSearching);
             this.panMainBottom.Controls.Add(this.lblSearching);
+            this.panMainBottom.Controls.Add(this.helpButton);
             this.panMainBottom.Controls.Add(this.okButton);
             this.panMainBottom.Controls.Add(this.cancelButton);
             this.panMainBottom.Dock = System.Windows.Forms.DockStyle.Bottom;
@@ -318,6 +331,7 @@ namespace Telrino.OnTime.Stopwatch
 
         private System.Windows.Forms.Button okButton;
         private System.Windows.Forms.Button cancelButton;
+        private System.Windows.Forms.Button helpButton;
         private System.Windows.Forms.ListView ItemListView;
         private System.Windows.Forms.ColumnHeader CheckColumn;
         private System.Windows.Forms.ColumnHeader IdColumn;

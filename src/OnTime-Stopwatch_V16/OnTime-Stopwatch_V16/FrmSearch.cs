@@ -208,9 +208,9 @@ namespace Telrino.OnTime.Stopwatch
                     {
                         x.label = x.item_type;
                     }
-
-                    allFilterList.Add(filterList);
                 }
+
+                allFilterList.Add(filterList);
             }
 
             for (int index = 0; index < typeList.Count; index++)
