@@ -15,7 +15,6 @@ namespace Telrino.OnTime.Stopwatch
 
 		private void Close_Click(object sender, EventArgs e)
 		{
-			WriteTimeTrackingTab();
 			StopWatchSave.Instance.activeUserReference.TimerItems = FrmMain.Instance.GetTrackerItems();
 			if (StopWatchSave.Instance.settings.AllowConcurrentTimers == true && AllowConcurrentTimers.Checked == false)
 			{
@@ -32,6 +31,7 @@ namespace Telrino.OnTime.Stopwatch
 					}
 				}
 			}
+			WriteTimeTrackingTab();
 			StopWatchSave.Save();
 			// Refresh the open windows
 			if (FrmSearch.Instance != null)
