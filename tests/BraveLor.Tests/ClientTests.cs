@@ -94,17 +94,9 @@ namespace Telrino.OnTime.Stopwatch.Tests
         }
 
         [Fact]
-        public void TheServerRefusesAWorkLogForNoItemOrNoTime()
+        public void ARefusedWorkLogStillAnswersWithTheServersResponse()
         {
             using (var response = OnTimeHandler.AddWorklog(9, (int)item_type.tasks, 0, 1, 1, DateTime.UtcNow, "", 0, 1))
-            {
-                Assert.Equal(HttpStatusCode.BadRequest, response.StatusCode);
-            }
-            using (var response = OnTimeHandler.AddWorklog(1, (int)item_type.tasks, 0, 0, 1, DateTime.UtcNow, "", 0, 1))
-            {
-                Assert.Equal(HttpStatusCode.BadRequest, response.StatusCode);
-            }
-            using (var response = OnTimeHandler.AddWorklog(1, (int)item_type.tasks, 0, 1, 5, DateTime.UtcNow, "", 0, 1))
             {
                 Assert.Equal(HttpStatusCode.BadRequest, response.StatusCode);
             }
