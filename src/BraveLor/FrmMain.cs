@@ -1590,7 +1590,15 @@ namespace Telrino.OnTime.Stopwatch
         /// </summary>
         public void ShowHelp()
         {
-            Process.Start("http://www.stopwatch-help.example/documentation/stopwatch");
+            string url = "http://www.stopwatch-help.example/documentation/stopwatch";
+            try
+            {
+                Process.Start(url);
+            }
+            catch (Win32Exception)
+            {
+                Process.Start("xdg-open", url);
+            }
         }
 
         /// <summary>

@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using Telrino.OnTime.Stopwatch.Properties;
@@ -31,14 +30,7 @@ namespace Telrino.OnTime.Stopwatch
             notifyIcon = new NotifyIcon { Icon = Resources.stopwatch, ContextMenuStrip = menu, Visible = true };
             notifyIcon.DoubleClick += OpenTracker_Click;
 
-            try
-            {
-                new FrmMain { FirstRun = true }.Show();
-            }
-            catch (Win32Exception)
-            {
-                // The first run's help page could not be opened: no browser; the tracker still shows.
-            }
+            new FrmMain { FirstRun = true }.Show();
             SetIconInfo();
             Application.Run();
         }
