@@ -256,7 +256,7 @@ namespace Telrino.OnTime.Stopwatch
             this.tsmiRemove,
             this.tsmiSearch});
             this.contextMenu.Name = "contextMenu";
-            this.contextMenu.Size = new System.Drawing.Size(118, 142);
+            this.contextMenu.Size = new System.Drawing.Size(118, 164);
             // 
             // tsmiStart
             // 
