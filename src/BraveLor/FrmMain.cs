@@ -1011,6 +1011,7 @@ namespace Telrino.OnTime.Stopwatch
                     {
                         FrmTimerWarning n = new FrmTimerWarning();
                         n.ShowDialog();
+                        n.Dispose();
                         if (n.DialogResult != DialogResult.Yes)
                         {
                             return false;
@@ -1250,7 +1251,11 @@ namespace Telrino.OnTime.Stopwatch
         /// <param name="e"></param>
         void quickSearchWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            TimerItem result = e.Result as TimerItem;
+            TimerItem result = e.Error == null ? e.Result as TimerItem : null;
+            if (e.Error != null)
+            {
+                OnTimeHandler.showAPIErrorMessage();
+            }
             if (result != null)
             {
                 AddItemToTracker(result);
@@ -1302,7 +1307,7 @@ namespace Telrino.OnTime.Stopwatch
             }
             else
             {
-                MessageBox.Show("No item found.", "BraveLor");
+                Invoke(new Action(() => MessageBox.Show(this, "No item found.", "BraveLor")));
             }
         }
 
@@ -1622,6 +1627,7 @@ namespace Telrino.OnTime.Stopwatch
                 StopWatchSave.Save();
                 var frmSettings = new FrmSettings();
                 frmSettings.ShowDialog();
+                frmSettings.Dispose();
             }
             else
             {

@@ -225,7 +225,7 @@ namespace Telrino.OnTime.Stopwatch
 				for (int i = 0; i < _times.Count; i++)
 				{
 					ret.Append(i % 2 == 0 ? "Start: " : "Stop: ");
-					ret.Append(_times[i].ToString("g") + " " + (TimeZone.CurrentTimeZone.IsDaylightSavingTime(DateTime.Now) ? TimeZone.CurrentTimeZone.DaylightName : TimeZone.CurrentTimeZone.StandardName));
+					ret.Append(_times[i].ToString("g") + " " + (TimeZone.CurrentTimeZone.IsDaylightSavingTime(_times[i]) ? TimeZone.CurrentTimeZone.DaylightName : TimeZone.CurrentTimeZone.StandardName));
 					ret.Append("\r\n");
 				}
 			}

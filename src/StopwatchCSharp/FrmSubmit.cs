@@ -270,7 +270,7 @@ namespace Telrino.OnTime.Stopwatch
 			                                                      Convert.ToDouble(txtTimeSpent.Text), _selectedTimeUnit.id,
 			                                                      DateTime.UtcNow, workLogDesc, _remainingDuration, timeunit.id))
 			{
-				DialogResult = DialogResult.OK;
+				DialogResult = resp.StatusCode < HttpStatusCode.BadRequest ? DialogResult.OK : DialogResult.Abort;
 				if(resp.StatusCode == HttpStatusCode.BadRequest)
 				{
 					DialogResult = DialogResult.Abort;

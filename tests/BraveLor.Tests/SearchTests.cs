@@ -30,6 +30,21 @@ namespace Telrino.OnTime.Stopwatch.Tests
 
             list.Items[1].Checked = true;
             Assert.Equal("Search times out", search.GetSelectedItems().Single().Name);
+
+            // A server whose every answer is its settings: the item list can't be read, and searching ends.
+            StopWatchSave.Instance.activeUrl = Telrino.Url + "/api/settings?";
+            Telrino.Answer(DialogResult.OK);
+            Telrino.Call(search, "SearchButton_Click", null, EventArgs.Empty);
+            Telrino.WaitFor(() => !Telrino.Field<bool>(search, "searching"));
+            Assert.Empty(list.Items);
+            StopWatchSave.Instance.activeUrl = Telrino.Url;
+
+            // Selections saved before a project or filter was removed fall back to the first entry.
+            StopWatchSave.Instance.activeUserReference.SelectedProjectIndex = 4;
+            StopWatchSave.Instance.activeUserReference.SelectedItemTypeIndex = 7;
+            Telrino.Call(search, "GetSavedSearchSettings");
+            Assert.Equal("All Projects", Telrino.Field<ComboBox>(search, "ProjectCombobox").Text);
+            Assert.Equal(0, types.SelectedIndex);
             search.Close();
         }
 

@@ -29,6 +29,13 @@ namespace Telrino.OnTime.Stopwatch.Tests
             Telrino.Call(submit, "btnOk_Click", null, EventArgs.Empty);
             Assert.Equal(DialogResult.OK, submit.DialogResult);
             Assert.Equal(1.2f, OnTimeHandler.getItemDataById(item_type.defects, "1").remaining_duration.duration);
+
+            // A work log the server refuses is no success, so the caller keeps the item's time.
+            var refused = new FrmSubmit();
+            Assert.True(refused.PreShow(item));
+            OnTimeHandler.user.access_token = "expired";
+            Telrino.Call(refused, "btnOk_Click", null, EventArgs.Empty);
+            Assert.Equal(DialogResult.Abort, refused.DialogResult);
         }
     }
 }

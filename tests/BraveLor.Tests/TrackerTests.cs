@@ -142,6 +142,17 @@ namespace Telrino.OnTime.Stopwatch.Tests
 
             var item = (TimerItem)tracker.Items[0].Tag;
             Assert.Equal("Incidents INC-1 Login fails Gamma", String.Join(" ", item.ItemTypeName, item.ItemNumber, item.Name, item.Project));
+
+            // A server whose every answer is its settings: the item list can't be read, and quick add stays usable.
+            StopWatchSave.Instance.activeUrl = Telrino.Url + "/api/settings?";
+            Telrino.Answer(DialogResult.OK);
+            Telrino.Call(form, "DoQuickSearch");
+            Telrino.WaitFor(() => !Telrino.Field<bool>(form, "quickSearching"));
+            StopWatchSave.Instance.activeUrl = Telrino.Url;
+            Telrino.Field<ToolStripTextBox>(form, "tstbQuickSearch").Text = "1";
+            Telrino.Field<ToolStripComboBox>(form, "tscbQuickSearch").SelectedItem = "Bugs";
+            Telrino.Call(form, "DoQuickSearch");
+            Telrino.WaitFor(() => tracker.Items.Count == 2);
         }
 
         [Fact]

@@ -47,6 +47,11 @@ namespace Telrino.OnTime.Stopwatch
 
             InitializeVariables();
 
+            if (IsDisposed)
+            {
+                return;
+            }
+
             // Set active form if it hasn't been set yet
             if (Instance == null)
             {
@@ -134,8 +139,8 @@ namespace Telrino.OnTime.Stopwatch
 
         private void GetSavedSearchSettings()
         {
-            this.ProjectCombobox.SelectedIndex           = StopWatchSave.Instance.activeUserReference.SelectedProjectIndex;
-            this.ItemTypeCombobox.SelectedIndex          = StopWatchSave.Instance.activeUserReference.SelectedItemTypeIndex;
+            this.ProjectCombobox.SelectedIndex           = StopWatchSave.Instance.activeUserReference.SelectedProjectIndex < this.ProjectCombobox.Items.Count ? StopWatchSave.Instance.activeUserReference.SelectedProjectIndex : 0;
+            this.ItemTypeCombobox.SelectedIndex          = StopWatchSave.Instance.activeUserReference.SelectedItemTypeIndex < this.ItemTypeCombobox.Items.Count ? StopWatchSave.Instance.activeUserReference.SelectedItemTypeIndex : 0;
             this.AssignedToCombobox.SelectedIndex        = StopWatchSave.Instance.activeUserReference.SelectedAssignedToIndex;
             this.SearchTextbox.Text                      = StopWatchSave.Instance.activeUserReference.SearchText;
         }
@@ -698,7 +703,10 @@ namespace Telrino.OnTime.Stopwatch
         private void searchWorker_RunWorkerCompleted(Object sender, RunWorkerCompletedEventArgs e)
         {
             _searchList.Clear();
-            var itemList               = e.Result as List<OnTimeItem>;
+            var itemList               = e.Error == null ? e.Result as List<OnTimeItem> : null;
+
+            if (e.Error != null)
+                OnTimeHandler.showAPIErrorMessage();
 
             if (itemList != null)
             {
@@ -959,6 +967,11 @@ namespace Telrino.OnTime.Stopwatch
             }
 
             e.Graphics.DrawString(itemText, itemFont, Brushes.Black, e.Bounds);
+
+            if (itemFont != e.Font)
+            {
+                itemFont.Dispose();
+            }
         }
 
         private bool IsItemTypeIndex(int index)
