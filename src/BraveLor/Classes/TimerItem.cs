@@ -157,7 +157,7 @@ namespace Telrino.OnTime.Stopwatch
 			_name = name;
 			_project = project;
 			_times = new List<DateTime>();
-			_state = 0;
+			_state = States.New;
 			_priority = priority;
 			_prioritySortOrder = prioritysortorder;
 		}
@@ -187,7 +187,7 @@ namespace Telrino.OnTime.Stopwatch
 			if (IsRunning())
 				return false;
 			_times.Add(DateTime.Now);
-			_state = 1;
+			_state = States.Started;
 			return true;
 		}
 
@@ -196,7 +196,7 @@ namespace Telrino.OnTime.Stopwatch
 			if (IsRunning())
 			{
 				_times.Add(DateTime.Now);
-				_state = 2;
+				_state = States.Stopped;
 				return true;
 			}
 			return false;
@@ -204,7 +204,7 @@ namespace Telrino.OnTime.Stopwatch
 
 		public bool ClearTimes()
 		{
-			_state = 0;
+			_state = States.New;
 			_times.Clear();
 			return true;
 		}
@@ -237,15 +237,15 @@ namespace Telrino.OnTime.Stopwatch
 
 		public bool IsRunning()
 		{
-			return _state == 1;
+			return _state == States.Started;
 		}
 		public bool IsStopped()
 		{
-			return _state == 2;
+			return _state == States.Stopped;
 		}
 		public bool IsNew()
 		{
-			return _state == 0;
+			return _state == States.New;
 		}
 	}
 }
