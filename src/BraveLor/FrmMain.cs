@@ -48,28 +48,28 @@ namespace Telrino.OnTime.Stopwatch
                 {
                     new List<Func<TimerItem, IComparable>>
                     {
-                        item => (IComparable)item.ItemID,
+                        item => item.ItemID,
 						item => item.ItemTypeName,
                     },
 
                     new List<Func<TimerItem, IComparable>>
                     {
                         item => item.ItemTypeName,
-                        item => (IComparable)item.ItemID,
+                        item => item.ItemID,
                     },
 
                     new List<Func<TimerItem, IComparable>>
                     {
                         item => item.Name,
                         item => item.ItemTypeName,
-                        item => (IComparable)item.ItemID
+                        item => item.ItemID
                     },
 
                     new List<Func<TimerItem, IComparable>>
                     {
                         item => item.Project,
                         item => item.ItemTypeName,
-                        item => (IComparable)item.ItemID
+                        item => item.ItemID
                     },
 
                     new List<Func<TimerItem, IComparable>>
@@ -77,21 +77,21 @@ namespace Telrino.OnTime.Stopwatch
                         item => item.Priority,
                         item => item.Project,
                         item => item.ItemTypeName,
-                        item => (IComparable)item.ItemID
+                        item => item.ItemID
                     },
 
                     new List<Func<TimerItem, IComparable>>
                     {
                         item => item.StateString,
-                        item => (IComparable)item.Duration,
-                        item => (IComparable)item.ItemID,
+                        item => item.Duration,
+                        item => item.ItemID,
                         item => item.ItemTypeName
                     },
 
                     new List<Func<TimerItem, IComparable>>
                     {
-                        item => (IComparable)item.Duration,
-                        item => (IComparable)item.ItemID,
+                        item => item.Duration,
+                        item => item.ItemID,
 						item => item.ItemTypeName,
                     }
                     
@@ -1207,8 +1207,7 @@ namespace Telrino.OnTime.Stopwatch
                     SaveAndRefresh();
                 }
 
-                FrmSubmit frmSubmit = new FrmSubmit();
-                using (frmSubmit)
+                using (FrmSubmit frmSubmit = new FrmSubmit())
                 {
                     if (frmSubmit.PreShow(ti))
                     {

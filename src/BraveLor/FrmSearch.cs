@@ -66,15 +66,15 @@ namespace Telrino.OnTime.Stopwatch
             base.OnClosed(e);
 
             // Save settings
-            var tempList = new List<int>();
+            var colWidths = new List<int>();
 
             foreach (ColumnHeader col in this.ItemListView.Columns)
             {
-                tempList.Add(col.Width);
+                colWidths.Add(col.Width);
             }
 
             StopWatchSave.Instance.settings.FrmSearchSize = this.Size;
-            StopWatchSave.Instance.settings.FrmSearchColWidths = tempList;
+            StopWatchSave.Instance.settings.FrmSearchColWidths = colWidths;
             StopWatchSave.Save();
 
             // Set active form to null if non-null
@@ -861,36 +861,36 @@ namespace Telrino.OnTime.Stopwatch
 
         private void helpButton_Click(object sender, EventArgs e)
         {
-            var tempText = new StringBuilder("");
-            tempText.AppendLine("There are two ways to link your commit to OnTime items:");
-            tempText.AppendLine("1)  Search for items in the Telrino database");
-            tempText.AppendLine(" -Select the Projects, search criteria, and Items types");
-            tempText.AppendLine(" -Then click the 'Search' button to grab a list of Telrino items");
-            tempText.AppendLine(" -Click on the checkboxes to select the items");
-            tempText.AppendLine(" -The items will appear in the Selected Textbox");
-            tempText.AppendLine("2)  Type the items manually");
-            tempText.AppendLine(" -For example:  D9,F57  represents defect #9 and feature #57");
-            tempText.AppendLine(" -The letters D, F, and T can be used to represent Defects,");
-            tempText.AppendLine("   Features, and Tasks, respectively");
-            tempText.AppendLine();
-            tempText.AppendLine("When the Telrino items are selected for this commit, press OK.");
-            tempText.AppendLine();
-            tempText.AppendLine("After the commit occurs, the committed files will be tied to");
-            tempText.AppendLine("the defect/feature/task through the SCM tab in your Telrino Suite.");
-            tempText.AppendLine("(Remember to install the Telrino Suite's Hook to execute this action)");
-            MessageBox.Show(tempText.ToString(), _msgBoxCaption);
+            var helpText = new StringBuilder("");
+            helpText.AppendLine("There are two ways to link your commit to OnTime items:");
+            helpText.AppendLine("1)  Search for items in the Telrino database");
+            helpText.AppendLine(" -Select the Projects, search criteria, and Items types");
+            helpText.AppendLine(" -Then click the 'Search' button to grab a list of Telrino items");
+            helpText.AppendLine(" -Click on the checkboxes to select the items");
+            helpText.AppendLine(" -The items will appear in the Selected Textbox");
+            helpText.AppendLine("2)  Type the items manually");
+            helpText.AppendLine(" -For example:  D9,F57  represents defect #9 and feature #57");
+            helpText.AppendLine(" -The letters D, F, and T can be used to represent Defects,");
+            helpText.AppendLine("   Features, and Tasks, respectively");
+            helpText.AppendLine();
+            helpText.AppendLine("When the Telrino items are selected for this commit, press OK.");
+            helpText.AppendLine();
+            helpText.AppendLine("After the commit occurs, the committed files will be tied to");
+            helpText.AppendLine("the defect/feature/task through the SCM tab in your Telrino Suite.");
+            helpText.AppendLine("(Remember to install the Telrino Suite's Hook to execute this action)");
+            MessageBox.Show(helpText.ToString(), _msgBoxCaption);
         }
 
         public List<OnTimeItem> GetSelectedItems()
         {
-            var temp = new List<OnTimeItem>();
+            var selectedItems = new List<OnTimeItem>();
             for (int i = 0; i < ItemListView.Items.Count; i++)
             {
                 if (ItemListView.Items[i].Checked)
-                    temp.Add(_searchList[i]);
+                    selectedItems.Add(_searchList[i]);
             }
 
-            return temp;
+            return selectedItems;
         }
         #endregion
 

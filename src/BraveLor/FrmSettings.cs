@@ -83,7 +83,7 @@ namespace Telrino.OnTime.Stopwatch
 			}
 			else
 			{
-				StopWatchSave.Instance.activeUserReference.Rounding = (Telrino.OnTime.Stopwatch.RoundingType)Rounding.SelectedIndex;
+				StopWatchSave.Instance.activeUserReference.Rounding = (RoundingType)Rounding.SelectedIndex;
 			}
 			StopWatchSave.Instance.activeUserReference.RoundingInterval = (double)RoundingInterval.Value;
 			StopWatchSave.Instance.activeUserReference.TimeUnitTypeId = ((TimeUnit)TrackTimein.SelectedItem).id;

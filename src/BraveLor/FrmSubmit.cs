@@ -142,10 +142,10 @@ namespace Telrino.OnTime.Stopwatch
 			return null;
 		}
 
-		private bool IsValidDouble(string p)
+		private bool IsValidDouble(string text)
 		{
-			double dub;
-			return double.TryParse(p, out dub);
+			double value;
+			return double.TryParse(text, out value);
 		}
 
 		private string ConvertUnitString(string inputDuration, TimeUnit inputTimeUnit, TimeUnit outputTimeUnit)
@@ -162,8 +162,7 @@ namespace Telrino.OnTime.Stopwatch
 		{
 			try
 			{
-				double dub = Convert.ToDouble(inputDuration);
-				return ConvertUnitDouble(dub, inputTimeUnit, outputTimeUnit);
+				return ConvertUnitDouble(Convert.ToDouble(inputDuration), inputTimeUnit, outputTimeUnit);
 			}
 			catch(Exception)
 			{

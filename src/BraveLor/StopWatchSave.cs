@@ -83,7 +83,6 @@ namespace Telrino.OnTime.Stopwatch {
                 try {
                     Directory.CreateDirectory(Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) +"\\"+ saveFilePath + "\\" + versionNumber );
                     using (FileStream fs = new FileStream(Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + "\\" + saveFilePath + "\\" + versionNumber + "\\" + fileName, FileMode.Create))
-                    using (MemoryStream ms = new MemoryStream())
                         {
                             JsonSerializer serializer = new JsonSerializer();
                             StringWriter sw = new StringWriter();
