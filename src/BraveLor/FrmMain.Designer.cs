@@ -363,7 +363,7 @@ namespace Telrino.OnTime.Stopwatch
             this.tstbQuickSearch.Text = "Quick Add by Id...";
             this.tstbQuickSearch.ToolTipText = "Type in an Item Id, select an Item Type, and press enter to quick add.";
             this.tstbQuickSearch.Enter += new System.EventHandler(this.tstbQuickSearch_Enter);
-            this.tstbQuickSearch.Leave += new System.EventHandler(this.tstbQuckSearch_Leave);
+            this.tstbQuickSearch.Leave += new System.EventHandler(this.tstbQuickSearch_Leave);
             this.tstbQuickSearch.KeyDown += new System.Windows.Forms.KeyEventHandler(this.tstbQuickSearch_KeyDown);
             // 
             // tscbQuickSearch

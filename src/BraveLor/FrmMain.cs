@@ -650,7 +650,7 @@ namespace Telrino.OnTime.Stopwatch
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void tstbQuckSearch_Leave(object sender, EventArgs e)
+        private void tstbQuickSearch_Leave(object sender, EventArgs e)
         {
             if (tstbQuickSearch.Text == "")
             {
@@ -1319,7 +1319,7 @@ namespace Telrino.OnTime.Stopwatch
         private OnTimeItem CreateOnTimeItem(int typeid, string number)
         {
             var settings = OnTimeHandler.getSettingsData();
-            Item foundTimerItem = new Item();
+            Item foundItem;
             int numTest;
             if (typeid != (int)item_type.incidents && !int.TryParse(number, out numTest))
             {
@@ -1331,7 +1331,7 @@ namespace Telrino.OnTime.Stopwatch
 
             if (typeid != (int)item_type.incidents)
             {
-                foundTimerItem = (OnTimeHandler.getItemsData((item_type)typeid,
+                foundItem = (OnTimeHandler.getItemsData((item_type)typeid,
                     new string[] { string.Format("filters=id%3D{0}", number) })).FirstOrDefault();
             }
             else
@@ -1344,21 +1344,21 @@ namespace Telrino.OnTime.Stopwatch
                 settings.data.item_types.incidents.labels.singular));
                     return null;
                 }
-                foundTimerItem = foundIncidents.FirstOrDefault();
+                foundItem = foundIncidents.FirstOrDefault();
             }
-            return foundTimerItem != null
+            return foundItem != null
                 ? new OnTimeItem(
-                    foundTimerItem.id,
+                    foundItem.id,
                     typeid,
-                    foundTimerItem.priority.order,
-                    foundTimerItem.status.order,
-                    foundTimerItem.number,
-                    foundTimerItem.name,
-                    foundTimerItem.project.name,
-                    foundTimerItem.assigned_to.name,
-                    foundTimerItem.priority.name,
-                    foundTimerItem.status.name,
-                    foundTimerItem.workflow_step.name)
+                    foundItem.priority.order,
+                    foundItem.status.order,
+                    foundItem.number,
+                    foundItem.name,
+                    foundItem.project.name,
+                    foundItem.assigned_to.name,
+                    foundItem.priority.name,
+                    foundItem.status.name,
+                    foundItem.workflow_step.name)
                 : null;
         }
         

@@ -16,29 +16,29 @@ namespace Telrino.OnTime.Stopwatch
 		private void InitializeComponent()
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FrmSettings));
-			this.TrackTimein = new System.Windows.Forms.ComboBox();
+			this.TrackTimeIn = new System.Windows.Forms.ComboBox();
 			this.Rounding = new System.Windows.Forms.ComboBox();
 			this.RoundingInterval = new System.Windows.Forms.NumericUpDown();
 			this.AllowConcurrentTimers = new System.Windows.Forms.CheckBox();
-			this.Close = new System.Windows.Forms.Button();
+			this.CloseButton = new System.Windows.Forms.Button();
 			this.groupBoxTimeReporting = new System.Windows.Forms.GroupBox();
 			this.LblRoundingInterval = new System.Windows.Forms.Label();
 			this.label2 = new System.Windows.Forms.Label();
 			this.label1 = new System.Windows.Forms.Label();
 			this.groupBoxMisc = new System.Windows.Forms.GroupBox();
-			this.ctWarning = new System.Windows.Forms.CheckBox();
+			this.ShowConcurrentTimersWarning = new System.Windows.Forms.CheckBox();
 			((System.ComponentModel.ISupportInitialize)(this.RoundingInterval)).BeginInit();
 			this.groupBoxTimeReporting.SuspendLayout();
 			this.groupBoxMisc.SuspendLayout();
 			this.SuspendLayout();
 			// 
-			// TrackTimein
+			// TrackTimeIn
 			// 
-			this.TrackTimein.FormattingEnabled = true;
-			this.TrackTimein.Location = new System.Drawing.Point(125, 29);
-			this.TrackTimein.Name = "TrackTimein";
-			this.TrackTimein.Size = new System.Drawing.Size(121, 21);
-			this.TrackTimein.TabIndex = 0;
+			this.TrackTimeIn.FormattingEnabled = true;
+			this.TrackTimeIn.Location = new System.Drawing.Point(125, 29);
+			this.TrackTimeIn.Name = "TrackTimeIn";
+			this.TrackTimeIn.Size = new System.Drawing.Size(121, 21);
+			this.TrackTimeIn.TabIndex = 0;
 			// 
 			// Rounding
 			// 
@@ -87,23 +87,23 @@ namespace Telrino.OnTime.Stopwatch
 			this.AllowConcurrentTimers.Text = "Allow Concurrent Timers";
 			this.AllowConcurrentTimers.UseVisualStyleBackColor = true;
 			// 
-			// Close
+			// CloseButton
 			// 
-			this.Close.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.Close.Location = new System.Drawing.Point(108, 194);
-			this.Close.Name = "Close";
-			this.Close.Size = new System.Drawing.Size(75, 23);
-			this.Close.TabIndex = 4;
-			this.Close.Text = "Close";
-			this.Close.UseVisualStyleBackColor = true;
-			this.Close.Click += new System.EventHandler(this.Close_Click);
+			this.CloseButton.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.CloseButton.Location = new System.Drawing.Point(108, 194);
+			this.CloseButton.Name = "CloseButton";
+			this.CloseButton.Size = new System.Drawing.Size(75, 23);
+			this.CloseButton.TabIndex = 4;
+			this.CloseButton.Text = "Close";
+			this.CloseButton.UseVisualStyleBackColor = true;
+			this.CloseButton.Click += new System.EventHandler(this.CloseButton_Click);
 			// 
 			// groupBoxTimeReporting
 			// 
 			this.groupBoxTimeReporting.Controls.Add(this.LblRoundingInterval);
 			this.groupBoxTimeReporting.Controls.Add(this.label2);
 			this.groupBoxTimeReporting.Controls.Add(this.label1);
-			this.groupBoxTimeReporting.Controls.Add(this.TrackTimein);
+			this.groupBoxTimeReporting.Controls.Add(this.TrackTimeIn);
 			this.groupBoxTimeReporting.Controls.Add(this.Rounding);
 			this.groupBoxTimeReporting.Controls.Add(this.RoundingInterval);
 			this.groupBoxTimeReporting.Location = new System.Drawing.Point(12, 2);
@@ -142,7 +142,7 @@ namespace Telrino.OnTime.Stopwatch
 			// 
 			// groupBoxMisc
 			// 
-			this.groupBoxMisc.Controls.Add(this.ctWarning);
+			this.groupBoxMisc.Controls.Add(this.ShowConcurrentTimersWarning);
 			this.groupBoxMisc.Controls.Add(this.AllowConcurrentTimers);
 			this.groupBoxMisc.Location = new System.Drawing.Point(12, 116);
 			this.groupBoxMisc.Name = "groupBoxMisc";
@@ -151,15 +151,15 @@ namespace Telrino.OnTime.Stopwatch
 			this.groupBoxMisc.TabStop = false;
 			this.groupBoxMisc.Text = "Misc.";
 			// 
-			// ctWarning
+			// ShowConcurrentTimersWarning
 			// 
-			this.ctWarning.AutoSize = true;
-			this.ctWarning.Location = new System.Drawing.Point(28, 42);
-			this.ctWarning.Name = "ctWarning";
-			this.ctWarning.Size = new System.Drawing.Size(185, 17);
-			this.ctWarning.TabIndex = 7;
-			this.ctWarning.Text = "Show Concurrent Timer Warnings";
-			this.ctWarning.UseVisualStyleBackColor = true;
+			this.ShowConcurrentTimersWarning.AutoSize = true;
+			this.ShowConcurrentTimersWarning.Location = new System.Drawing.Point(28, 42);
+			this.ShowConcurrentTimersWarning.Name = "ShowConcurrentTimersWarning";
+			this.ShowConcurrentTimersWarning.Size = new System.Drawing.Size(185, 17);
+			this.ShowConcurrentTimersWarning.TabIndex = 7;
+			this.ShowConcurrentTimersWarning.Text = "Show Concurrent Timer Warnings";
+			this.ShowConcurrentTimersWarning.UseVisualStyleBackColor = true;
 			// 
 			// FrmSettings
 			// 
@@ -168,7 +168,7 @@ namespace Telrino.OnTime.Stopwatch
 			this.ClientSize = new System.Drawing.Size(284, 229);
 			this.Controls.Add(this.groupBoxMisc);
 			this.Controls.Add(this.groupBoxTimeReporting);
-			this.Controls.Add(this.Close);
+			this.Controls.Add(this.CloseButton);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
 			this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
 			this.MaximizeBox = false;
@@ -184,16 +184,16 @@ namespace Telrino.OnTime.Stopwatch
 			this.ResumeLayout(false);
 		}
 
-		private System.Windows.Forms.ComboBox TrackTimein;
+		private System.Windows.Forms.ComboBox TrackTimeIn;
 		private System.Windows.Forms.ComboBox Rounding;
 		private System.Windows.Forms.NumericUpDown RoundingInterval;
 		private System.Windows.Forms.CheckBox AllowConcurrentTimers;
-		private System.Windows.Forms.Button Close;
+		private System.Windows.Forms.Button CloseButton;
 		private System.Windows.Forms.GroupBox groupBoxTimeReporting;
 		private System.Windows.Forms.Label LblRoundingInterval;
 		private System.Windows.Forms.Label label2;
 		private System.Windows.Forms.Label label1;
 		private System.Windows.Forms.GroupBox groupBoxMisc;
-		private System.Windows.Forms.CheckBox ctWarning;
+		private System.Windows.Forms.CheckBox ShowConcurrentTimersWarning;
 	}
 }

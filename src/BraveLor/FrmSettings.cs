@@ -13,7 +13,7 @@ namespace Telrino.OnTime.Stopwatch
 			WriteTimeTrackingTab();
 		}
 
-		private void Close_Click(object sender, EventArgs e)
+		private void CloseButton_Click(object sender, EventArgs e)
 		{
 			StopWatchSave.Instance.activeUserReference.TimerItems = FrmMain.Instance.GetTrackerItems();
 			if (StopWatchSave.Instance.settings.AllowConcurrentTimers == true && AllowConcurrentTimers.Checked == false)
@@ -49,18 +49,18 @@ namespace Telrino.OnTime.Stopwatch
 		{
 			List<TimeUnit> timeUnits = OnTimeTimerMethods.GetTimeUnits();
 			OnTimeHandler.units = timeUnits;
-			TrackTimein.Items.Clear();
+			TrackTimeIn.Items.Clear();
 			foreach (TimeUnit t in timeUnits)
 			{
-				TrackTimein.Items.Add(t);
+				TrackTimeIn.Items.Add(t);
 				if (t.id == StopWatchSave.Instance.activeUserReference.TimeUnitTypeId)
 				{
-					TrackTimein.SelectedIndex = (TrackTimein.Items.Count - 1);
+					TrackTimeIn.SelectedIndex = (TrackTimeIn.Items.Count - 1);
 				}
 			}
-			if (TrackTimein.SelectedIndex < 0)
+			if (TrackTimeIn.SelectedIndex < 0)
 			{
-				TrackTimein.SelectedIndex = 0;
+				TrackTimeIn.SelectedIndex = 0;
 			}
 
 			Rounding.Items.Clear();
@@ -72,7 +72,7 @@ namespace Telrino.OnTime.Stopwatch
 			Rounding.SelectedIndex = (int)StopWatchSave.Instance.activeUserReference.Rounding;
 			RoundingInterval.Value = (decimal)StopWatchSave.Instance.activeUserReference.RoundingInterval;
 			AllowConcurrentTimers.Checked = StopWatchSave.Instance.settings.AllowConcurrentTimers;
-			ctWarning.Checked = StopWatchSave.Instance.settings.ShowConcurrentTimersWarning;
+			ShowConcurrentTimersWarning.Checked = StopWatchSave.Instance.settings.ShowConcurrentTimersWarning;
 		}
 
 		private void WriteTimeTrackingTab()
@@ -86,9 +86,9 @@ namespace Telrino.OnTime.Stopwatch
 				StopWatchSave.Instance.activeUserReference.Rounding = (RoundingType)Rounding.SelectedIndex;
 			}
 			StopWatchSave.Instance.activeUserReference.RoundingInterval = (double)RoundingInterval.Value;
-			StopWatchSave.Instance.activeUserReference.TimeUnitTypeId = ((TimeUnit)TrackTimein.SelectedItem).id;
+			StopWatchSave.Instance.activeUserReference.TimeUnitTypeId = ((TimeUnit)TrackTimeIn.SelectedItem).id;
 			StopWatchSave.Instance.settings.AllowConcurrentTimers = AllowConcurrentTimers.Checked;
-			StopWatchSave.Instance.settings.ShowConcurrentTimersWarning = ctWarning.Checked;
+			StopWatchSave.Instance.settings.ShowConcurrentTimersWarning = ShowConcurrentTimersWarning.Checked;
 		}
 
 		private void Rounding_SelectedIndexChanged(object sender, EventArgs e)

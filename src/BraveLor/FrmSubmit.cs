@@ -18,7 +18,7 @@ namespace Telrino.OnTime.Stopwatch
 		private double _actualDuration;
 		private double _tempTimeSpent;
 		private double _tempRemainingEst;
-		private TimeUnit timeunit;
+		private TimeUnit _remainingTimeUnit;
 		
 		private bool _userChanged = false;
 		private double unchangedDuration;
@@ -46,8 +46,8 @@ namespace Telrino.OnTime.Stopwatch
 		private RichTextBox txtTimerLog;
 		private CheckBox chkTimerLog;
 		private ToolTip toolTip;
-		private TextBox remainingEstimatetxt;
-		private Label RemainigEstimateUnittxt;
+		private TextBox txtRemainingEstimate;
+		private Label lblRemainingEstimateUnit;
 
 		public FrmSubmit()
 		{
@@ -75,30 +75,30 @@ namespace Telrino.OnTime.Stopwatch
                 if (item.remaining_duration.time_unit.id == 0)
                 {
                     _remainingDuration = 0;
-                    remainingEstimatetxt.Text = "0";
-                    timeunit = _selectedTimeUnit;
-                    RemainigEstimateUnittxt.Text = _selectedTimeUnit.abbreviation;
+                    txtRemainingEstimate.Text = "0";
+                    _remainingTimeUnit = _selectedTimeUnit;
+                    lblRemainingEstimateUnit.Text = _selectedTimeUnit.abbreviation;
                 }
 
                 else
                 {
-                    timeunit = OnTimeHandler.getTimeUnitsData(item.remaining_duration.time_unit.id);
+                    _remainingTimeUnit = OnTimeHandler.getTimeUnitsData(item.remaining_duration.time_unit.id);
 
                     _remainingDuration = Convert.ToDouble(OnTimeHandler.getTimeMinutes(item.remaining_duration));
 
                     unchangedDuration = Convert.ToDouble(item.remaining_duration.duration);
 
-                    double tempRemaining = _remainingDuration - OnTimeHandler.getTimeMinutes(new Duration { duration = (float)Convert.ToDecimal(OnTimeTimerMethods.RoundTotalTime(timerItem.Duration, timeunit)), time_unit = timeunit });  
-                    tempRemaining = Math.Round(tempRemaining / timeunit.conversion_factor, 1);
+                    double tempRemaining = _remainingDuration - OnTimeHandler.getTimeMinutes(new Duration { duration = (float)Convert.ToDecimal(OnTimeTimerMethods.RoundTotalTime(timerItem.Duration, _remainingTimeUnit)), time_unit = _remainingTimeUnit });  
+                    tempRemaining = Math.Round(tempRemaining / _remainingTimeUnit.conversion_factor, 1);
                     if (tempRemaining > 0)
                     {
-                        remainingEstimatetxt.Text = tempRemaining.ToString();
+                        txtRemainingEstimate.Text = tempRemaining.ToString();
                     }
                     else
                     {
-                        remainingEstimatetxt.Text = "0";
+                        txtRemainingEstimate.Text = "0";
                     }
-                    RemainigEstimateUnittxt.Text = timeunit.abbreviation;
+                    lblRemainingEstimateUnit.Text = _remainingTimeUnit.abbreviation;
                 }
 
 			}
@@ -250,7 +250,7 @@ namespace Telrino.OnTime.Stopwatch
 
             try
             {
-                _remainingDuration = Convert.ToDouble(remainingEstimatetxt.Text);
+                _remainingDuration = Convert.ToDouble(txtRemainingEstimate.Text);
             }
             catch (FormatException)
             {
@@ -267,7 +267,7 @@ namespace Telrino.OnTime.Stopwatch
 			using(HttpWebResponse resp = OnTimeHandler.AddWorklog(_timerItem.ItemID, _timerItem.ItemTypeID,
 			                                                      ((ListBoxItem)cboWorklogType.SelectedItem).Id,
 			                                                      Convert.ToDouble(txtTimeSpent.Text), _selectedTimeUnit.id,
-			                                                      DateTime.UtcNow, workLogDesc, _remainingDuration, timeunit.id))
+			                                                      DateTime.UtcNow, workLogDesc, _remainingDuration, _remainingTimeUnit.id))
 			{
 				DialogResult = resp.StatusCode < HttpStatusCode.BadRequest ? DialogResult.OK : DialogResult.Abort;
 				if(resp.StatusCode == HttpStatusCode.BadRequest)
@@ -335,11 +335,11 @@ namespace Telrino.OnTime.Stopwatch
             _tempRemainingEst = _remainingDuration - _tempTimeSpent;
             if(_tempRemainingEst <= 0)
             {
-                remainingEstimatetxt.Text = "0";
+                txtRemainingEstimate.Text = "0";
             }
             else
             {
-                remainingEstimatetxt.Text = (ConvertUnitDouble(_tempRemainingEst, _timeUnits[0], timeunit)).ToString("F");
+                txtRemainingEstimate.Text = (ConvertUnitDouble(_tempRemainingEst, _timeUnits[0], _remainingTimeUnit)).ToString("F");
             }
             
         }
@@ -360,13 +360,13 @@ namespace Telrino.OnTime.Stopwatch
 		{
 			if(chkRemainingEstimate.Checked)
 			{
-				remainingEstimatetxt.Enabled = true;
-                RemainigEstimateUnittxt.Enabled = true;
+				txtRemainingEstimate.Enabled = true;
+                lblRemainingEstimateUnit.Enabled = true;
 			}
 			else
 			{
-				remainingEstimatetxt.Enabled = false;
-                RemainigEstimateUnittxt.Enabled = false;
+				txtRemainingEstimate.Enabled = false;
+                lblRemainingEstimateUnit.Enabled = false;
 			}
 		}
 
@@ -384,8 +384,8 @@ namespace Telrino.OnTime.Stopwatch
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FrmSubmit));
             this.gbWorklogInfo = new System.Windows.Forms.GroupBox();
-			this.RemainigEstimateUnittxt= new System.Windows.Forms.Label();
-			this.remainingEstimatetxt = new System.Windows.Forms.TextBox();
+			this.lblRemainingEstimateUnit= new System.Windows.Forms.Label();
+			this.txtRemainingEstimate = new System.Windows.Forms.TextBox();
             this.chkRemainingEstimate = new System.Windows.Forms.CheckBox();
             this.lblTimerLog = new System.Windows.Forms.Label();
             this.txtTimerLog = new System.Windows.Forms.RichTextBox();
@@ -412,8 +412,8 @@ namespace Telrino.OnTime.Stopwatch
             // 
             // gbWorklogInfo
             // 
-            this.gbWorklogInfo.Controls.Add(this.RemainigEstimateUnittxt);
-			this.gbWorklogInfo.Controls.Add(this.remainingEstimatetxt);
+            this.gbWorklogInfo.Controls.Add(this.lblRemainingEstimateUnit);
+			this.gbWorklogInfo.Controls.Add(this.txtRemainingEstimate);
 			this.gbWorklogInfo.Controls.Add(this.chkRemainingEstimate);
             this.gbWorklogInfo.Controls.Add(this.lblTimerLog);
             this.gbWorklogInfo.Controls.Add(this.txtTimerLog);
@@ -437,20 +437,20 @@ namespace Telrino.OnTime.Stopwatch
             this.gbWorklogInfo.TabStop = false;
             this.gbWorklogInfo.Text = "Worklog Info";
             // 
-			// RemainigEstimateUnittxt
+			// lblRemainingEstimateUnit
 			// 
-			this.RemainigEstimateUnittxt.AutoSize = true;
-			this.RemainigEstimateUnittxt.Location = new System.Drawing.Point(328, 239);
-			this.RemainigEstimateUnittxt.Name = "RemainigEstimateUnittxt";
-			this.RemainigEstimateUnittxt.Size = new System.Drawing.Size(0, 13);
-			this.RemainigEstimateUnittxt.TabIndex = 10;
+			this.lblRemainingEstimateUnit.AutoSize = true;
+			this.lblRemainingEstimateUnit.Location = new System.Drawing.Point(328, 239);
+			this.lblRemainingEstimateUnit.Name = "lblRemainingEstimateUnit";
+			this.lblRemainingEstimateUnit.Size = new System.Drawing.Size(0, 13);
+			this.lblRemainingEstimateUnit.TabIndex = 10;
 			// 
-			// remainingEstimatetxt
+			// txtRemainingEstimate
 			// 
-			this.remainingEstimatetxt.Location = new System.Drawing.Point(285, 235);
-			this.remainingEstimatetxt.Name = "remainingEstimatetxt";
-			this.remainingEstimatetxt.Size = new System.Drawing.Size(37, 20);
-			this.remainingEstimatetxt.TabIndex = 9;
+			this.txtRemainingEstimate.Location = new System.Drawing.Point(285, 235);
+			this.txtRemainingEstimate.Name = "txtRemainingEstimate";
+			this.txtRemainingEstimate.Size = new System.Drawing.Size(37, 20);
+			this.txtRemainingEstimate.TabIndex = 9;
             // 
             // chkRemainingEstimate
             // 

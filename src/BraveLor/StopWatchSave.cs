@@ -103,7 +103,7 @@ namespace Telrino.OnTime.Stopwatch {
         public void locateUserInData() {
             // locate activeUrl
             findUrlReference();
-            // locate actieUser
+            // locate activeUser
             findUserReference();
         }
 

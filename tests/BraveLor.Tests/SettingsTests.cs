@@ -11,13 +11,13 @@ namespace Telrino.OnTime.Stopwatch.Tests
         public void ClosingTheSettingsWritesTheChoices()
         {
             var settings = new FrmSettings();
-            Telrino.Field<ComboBox>(settings, "TrackTimein").SelectedIndex = 0;
+            Telrino.Field<ComboBox>(settings, "TrackTimeIn").SelectedIndex = 0;
             Telrino.Field<ComboBox>(settings, "Rounding").SelectedIndex = 2;
             Telrino.Field<NumericUpDown>(settings, "RoundingInterval").Value = .5m;
             Telrino.Field<CheckBox>(settings, "AllowConcurrentTimers").Checked = true;
-            Telrino.Field<CheckBox>(settings, "ctWarning").Checked = true;
+            Telrino.Field<CheckBox>(settings, "ShowConcurrentTimersWarning").Checked = true;
 
-            Telrino.Call(settings, "Close_Click", null, EventArgs.Empty);
+            Telrino.Call(settings, "CloseButton_Click", null, EventArgs.Empty);
 
             StoredUser user = StopWatchSave.Instance.activeUserReference;
             Assert.Equal(1, user.TimeUnitTypeId);
@@ -37,7 +37,7 @@ namespace Telrino.OnTime.Stopwatch.Tests
 
             var settings = new FrmSettings();
             Telrino.Field<CheckBox>(settings, "AllowConcurrentTimers").Checked = false;
-            Telrino.Call(settings, "Close_Click", null, EventArgs.Empty);
+            Telrino.Call(settings, "CloseButton_Click", null, EventArgs.Empty);
 
             Assert.Equal(1, new[] { first, second, third }.Count(t => t.IsRunning()));
             Assert.False(StopWatchSave.Instance.settings.AllowConcurrentTimers);

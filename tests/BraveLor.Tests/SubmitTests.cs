@@ -23,8 +23,8 @@ namespace Telrino.OnTime.Stopwatch.Tests
             var submit = new FrmSubmit();
             Assert.True(submit.PreShow(item));
             Assert.Equal(.75.ToString("0.000"), Telrino.Field<TextBox>(submit, "txtTimeSpent").Text);
-            Assert.Equal(1.2.ToString(), Telrino.Field<TextBox>(submit, "remainingEstimatetxt").Text);
-            Assert.Equal("hrs", Telrino.Field<Label>(submit, "RemainigEstimateUnittxt").Text);
+            Assert.Equal(1.2.ToString(), Telrino.Field<TextBox>(submit, "txtRemainingEstimate").Text);
+            Assert.Equal("hrs", Telrino.Field<Label>(submit, "lblRemainingEstimateUnit").Text);
 
             Telrino.Call(submit, "btnOk_Click", null, EventArgs.Empty);
             Assert.Equal(DialogResult.OK, submit.DialogResult);

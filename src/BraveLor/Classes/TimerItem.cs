@@ -91,30 +91,30 @@ namespace Telrino.OnTime.Stopwatch
 			{
 				TimeSpan duration = this.Duration;
 				string strTotalHoursElapsed = "";
-				TimeUnit selecteditem = new TimeUnit();
+				TimeUnit selectedTimeUnit = new TimeUnit();
 				if (StopWatchSave.Instance.activeUserReference == null)
 				{
-					selecteditem.id = 2;
-					selecteditem.name = "Hours";
-					selecteditem.abbreviation = "hrs";
-					selecteditem.conversion_factor = 60;
+					selectedTimeUnit.id = 2;
+					selectedTimeUnit.name = "Hours";
+					selectedTimeUnit.abbreviation = "hrs";
+					selectedTimeUnit.conversion_factor = 60;
 				}
 				else
 				{
-					selecteditem.id = StopWatchSave.Instance.activeUserReference.TimeUnitTypeId;
+					selectedTimeUnit.id = StopWatchSave.Instance.activeUserReference.TimeUnitTypeId;
 					foreach (TimeUnit t in OnTimeHandler.units)
 					{
-						if (t.id == selecteditem.id)
+						if (t.id == selectedTimeUnit.id)
 						{
-							selecteditem.name = t.name;
-							selecteditem.abbreviation = t.abbreviation;
-							selecteditem.conversion_factor = t.conversion_factor;
+							selectedTimeUnit.name = t.name;
+							selectedTimeUnit.abbreviation = t.abbreviation;
+							selectedTimeUnit.conversion_factor = t.conversion_factor;
 						}
 					}
 				}
-				strTotalHoursElapsed += (OnTimeTimerMethods.RoundTotalTime(duration, selecteditem));
+				strTotalHoursElapsed += (OnTimeTimerMethods.RoundTotalTime(duration, selectedTimeUnit));
 
-				strTotalHoursElapsed = strTotalHoursElapsed + " " + selecteditem.name;
+				strTotalHoursElapsed = strTotalHoursElapsed + " " + selectedTimeUnit.name;
 
 				return strTotalHoursElapsed; 
 			}
