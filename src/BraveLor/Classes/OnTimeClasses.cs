@@ -39,10 +39,10 @@ namespace Telrino.OnTime.Stopwatch
 		public int Level { get; set; }
 		public List<ProjectItem> children { get; set; }
 
-		public ProjectItem(string n, int i, int parentid)
+		public ProjectItem(string name, int id, int parentid)
 		{
-			this.name = n;
-			this.id = i;
+			this.name = name;
+			this.id = id;
 			this.ParentID = parentid;
 		}
 
