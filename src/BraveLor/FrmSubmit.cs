@@ -177,7 +177,7 @@ namespace Telrino.OnTime.Stopwatch
 			return inputDuration;
 		}
 
-		private string Round(TimeSpan timeSpan, TimeUnit timeUnit)
+		internal static string Round(TimeSpan timeSpan, TimeUnit timeUnit)
 		{
 			double dur = timeSpan.TotalMinutes / timeUnit.conversion_factor;
 			double roundingInterval = StopWatchSave.Instance.activeUserReference.RoundingInterval;

@@ -15,25 +15,11 @@ namespace Telrino.OnTime.Stopwatch
         /// </summary>
         public static string RoundTotalTime(TimeSpan timeSpan, TimeUnit timeUnit)
         {
-            double duration = timeSpan.TotalMinutes / timeUnit.conversion_factor;
-            StoredUser storedUser = StopWatchSave.Instance.activeUserReference;
-            if (storedUser != null)
+            if (StopWatchSave.Instance.activeUserReference == null)
             {
-                double interval = storedUser.RoundingInterval;
-                switch (storedUser.Rounding)
-                {
-                    case RoundingType.Nearest:
-                        duration = Math.Round(duration / interval) * interval;
-                        break;
-                    case RoundingType.Up:
-                        duration = Math.Ceiling(duration / interval) * interval;
-                        break;
-                    case RoundingType.Down:
-                        duration = Math.Floor(duration / interval) * interval;
-                        break;
-                }
+                return (timeSpan.TotalMinutes / timeUnit.conversion_factor).ToString("0.000");
             }
-            return duration.ToString("0.000");
+            return FrmSubmit.Round(timeSpan, timeUnit);
         }
 
         /// <summary>
